@@ -32,7 +32,7 @@ namespace WordRumbleAN
         private System.Timers.Timer star1;
         private System.Timers.Timer star2;
         private System.Timers.Timer star3;
-        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForApplication());
+        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForAssembly());
         private string id;
 
         protected override void OnCreate(Bundle bundle)

@@ -17,7 +17,7 @@ namespace WordRumbleAN
     [Activity(Label = "Word Rumble", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait, Icon = "@drawable/icon", MainLauncher = true)]
     public class MainPage : Activity
     {
-        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForApplication());
+        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForAssembly());
         Service1 ws = new Service1();
         List<FFWS.Level> Levels;
         

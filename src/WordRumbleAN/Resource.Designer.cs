@@ -88,6 +88,15 @@ namespace WordRumbleAN {
 			// aapt resource value: 0x7f020013
 			public const int tilebad = 2130837523;
 			
+			// aapt resource value: 0x7f020014
+			public const int icon = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int Sadsmilie = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int smilie = 2130837526;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -260,6 +269,138 @@ namespace WordRumbleAN {
 			// aapt resource value: 0x7f06001d
 			public const int txttap = 2131099677;
 			
+			// aapt resource value: 0x7f060036
+			public const int btncontinue = 2131099702;
+			
+			// aapt resource value: 0x7f060037
+			public const int btnmenu = 2131099703;
+			
+			// aapt resource value: 0x7f060038
+			public const int btnplay = 2131099704;
+			
+			// aapt resource value: 0x7f060039
+			public const int btnreplay = 2131099705;
+			
+			// aapt resource value: 0x7f06003a
+			public const int btnsound = 2131099706;
+			
+			// aapt resource value: 0x7f06003b
+			public const int GameWindow = 2131099707;
+			
+			// aapt resource value: 0x7f06003c
+			public const int gridView = 2131099708;
+			
+			// aapt resource value: 0x7f06003d
+			public const int imgresult = 2131099709;
+			
+			// aapt resource value: 0x7f06003e
+			public const int imgstar1 = 2131099710;
+			
+			// aapt resource value: 0x7f06003f
+			public const int imgstar2 = 2131099711;
+			
+			// aapt resource value: 0x7f060040
+			public const int imgstar3 = 2131099712;
+			
+			// aapt resource value: 0x7f060041
+			public const int Layout1_CompletionPercent = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int Layout1_ExcellentPercent = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int Layout1_GameLetterCountText = 2131099715;
+			
+			// aapt resource value: 0x7f060044
+			public const int Layout1_GameTimeMovesText = 2131099716;
+			
+			// aapt resource value: 0x7f060045
+			public const int layout1_HelpTutorial = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int Layout1_LeftStatus = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int Layout1_MoveText = 2131099719;
+			
+			// aapt resource value: 0x7f060048
+			public const int Layout1_ScoreText = 2131099720;
+			
+			// aapt resource value: 0x7f060049
+			public const int Layout1_StartButton = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int Layout1_StarText = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int layout1_statusMoveTime = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int Layout1_TimeText = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int Layout1_TopStatus = 2131099725;
+			
+			// aapt resource value: 0x7f06004e
+			public const int Layout1_UserCarrots = 2131099726;
+			
+			// aapt resource value: 0x7f06004f
+			public const int Layout1_WonderfulPercent = 2131099727;
+			
+			// aapt resource value: 0x7f060050
+			public const int lbltitlestars = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int Star0_Title = 2131099729;
+			
+			// aapt resource value: 0x7f060052
+			public const int star1 = 2131099730;
+			
+			// aapt resource value: 0x7f060053
+			public const int Star1_Title = 2131099731;
+			
+			// aapt resource value: 0x7f060054
+			public const int star2 = 2131099732;
+			
+			// aapt resource value: 0x7f060055
+			public const int Star2_Title = 2131099733;
+			
+			// aapt resource value: 0x7f060056
+			public const int star3 = 2131099734;
+			
+			// aapt resource value: 0x7f060057
+			public const int Textview3 = 2131099735;
+			
+			// aapt resource value: 0x7f060058
+			public const int Textview4 = 2131099736;
+			
+			// aapt resource value: 0x7f060059
+			public const int txtbestscore = 2131099737;
+			
+			// aapt resource value: 0x7f06005a
+			public const int txtlevel = 2131099738;
+			
+			// aapt resource value: 0x7f06005b
+			public const int txtlevels = 2131099739;
+			
+			// aapt resource value: 0x7f06005c
+			public const int txtnotes = 2131099740;
+			
+			// aapt resource value: 0x7f06005d
+			public const int txtscore = 2131099741;
+			
+			// aapt resource value: 0x7f06005e
+			public const int txttiletype = 2131099742;
+			
+			// aapt resource value: 0x7f06005f
+			public const int txttitlehighscore = 2131099743;
+			
+			// aapt resource value: 0x7f060060
+			public const int txttitlestars = 2131099744;
+			
+			// aapt resource value: 0x7f060061
+			public const int Version = 2131099745;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -287,6 +428,15 @@ namespace WordRumbleAN {
 			
 			// aapt resource value: 0x7f030005
 			public const int MainPage = 2130903045;
+			
+			// aapt resource value: 0x7f030006
+			public const int levelItem = 2130903046;
+			
+			// aapt resource value: 0x7f030007
+			public const int Mainpage = 2130903047;
+			
+			// aapt resource value: 0x7f030008
+			public const int TitleScreen = 2130903048;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -14,10 +14,10 @@ namespace GEms.Objects
         bool soundenabled = true;
 
         /// <summary>
-        /// Settings come from the per-application isolated store, where the "Sound" flag is
+        /// Settings come from the per-assembly isolated store, where the "Sound" flag is
         /// expected to be kept.
         /// </summary>
-        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForApplication());
+        IsolatedStorageSettings userSettings = new IsolatedStorageSettings(IsolatedStorageFile.GetUserStoreForAssembly());
 
         public Sounds (ContentManager cm)
         {

@@ -1,12 +1,9 @@
-using Android;
 using Android.App;
 using Android.Widget;
 using Android.OS;
-using WordRumble.Layouts;
 using Microsoft.Xna.Framework;
 using System;
 using Android.Views;
-using Android.Views.InputMethods;
 using System.IO.IsolatedStorage;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -20,7 +17,6 @@ using System.Web.Services.Configuration;
 using Microsoft.Xna.Framework.Content;
 using WordRumbleAN;
 using System.Runtime.Serialization.Json;
-using Android.Graphics.Drawables;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -19,7 +19,7 @@ namespace WordRumbleAN.Objects
 
         public LevelFile()
         {
-            container = IsolatedStorageFile.GetUserStoreForApplication();
+            container = IsolatedStorageFile.GetUserStoreForAssembly();
             // If there is no stored file, the list is left empty. Any Map lookup will then find no
             // level.
             if (!container.FileExists(LocalSettings))
