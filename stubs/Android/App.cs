@@ -195,7 +195,7 @@ namespace Android.Content.Res
 
 		AppResources(System.Reflection.Assembly app)
 		{
-			Dir = System.IO.Path.GetDirectoryName(app.Location);
+			Dir = System.IO.Path.GetDirectoryName(new Uri(app.CodeBase).LocalPath);
 			Type resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Id") != null);
 			foreach (Type kind in resource.GetNestedTypes())
 				ids[kind.Name.ToLowerInvariant()] = kind.GetFields().Where(f => f.IsLiteral).ToDictionary(f => f.Name, f => (int)f.GetRawConstantValue());

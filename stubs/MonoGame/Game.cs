@@ -40,7 +40,7 @@ namespace Microsoft.Xna.Framework
 		public Game()
 		{
 			Window = new GameWindow(this);
-			Content = new ContentManager(Path.GetDirectoryName(Activity.GetType().Assembly.Location));
+			Content = new ContentManager(Android.Content.Res.AppResources.For(Activity.GetType()).Dir);
 		}
 
 		public void Run()
