@@ -18,13 +18,14 @@ namespace WordRumbleAN.Tests
 	{
 		const string Url = "http://127.0.0.1:8732/Service1.asmx";
 		public readonly string Levels;
+		readonly string dir;
 		LevelServer server;
 		Device device;
 		string screen;
 
 		public Phone(bool serverUp = true)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "wr-" + Guid.NewGuid().ToString("N"));
+			dir = Path.Combine(Path.GetTempPath(), "wr-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
 			Environment.SetEnvironmentVariable("LEVEL_SERVICE_URL", Url);
@@ -85,6 +86,7 @@ namespace WordRumbleAN.Tests
 		public void Dispose()
 		{
 			if (server != null) server.Stop();
+			Directory.Delete(dir, true);
 		}
 	}
 }
