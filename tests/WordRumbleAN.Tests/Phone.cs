@@ -74,6 +74,38 @@ namespace WordRumbleAN.Tests
 			Do("frames 2");
 		}
 
+		/// <summary>Opens an activity with string extras, as another activity of the app would.</summary>
+		public void Open(System.Type activity, params string[] extras)
+		{
+			var intent = new Android.Content.Intent(null, activity);
+			for (int i = 0; i < extras.Length; i += 2) intent.PutExtra(extras[i], extras[i + 1]);
+			Android.App.Activity.Stack.Last().StartActivity(intent);
+			Do("wait 0");
+		}
+
+		/// <summary>The app's saved settings, read from its store's file.</summary>
+		public Dictionary<string, object> Settings
+		{
+			get
+			{
+				using (var file = File.OpenRead(Directory.GetFiles(dir, "__ApplicationSettings", SearchOption.AllDirectories).Single()))
+					return (Dictionary<string, object>)new System.Runtime.Serialization.DataContractSerializer(typeof(Dictionary<string, object>)).ReadObject(file);
+			}
+		}
+
+		/// <summary>Adds levels to the server's file, copies of level 1 with the given IDs.</summary>
+		public void AddLevels(params int[] ids)
+		{
+			XDocument doc = XDocument.Load(Levels);
+			foreach (int id in ids)
+			{
+				var level = new XElement(doc.Root.Element("Level"));
+				level.Element("ID").Value = id.ToString();
+				doc.Root.Add(level);
+			}
+			doc.Save(Levels);
+		}
+
 		public static int[,] TileMap(int level)
 		{
 			XElement l = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "levels.xml")).Root.Elements("Level").First(e => (int)e.Element("ID") == level);
