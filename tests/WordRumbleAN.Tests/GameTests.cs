@@ -167,7 +167,8 @@ namespace WordRumbleAN.Tests
 				{
 					var board = new Board(phone.Screen);
 					int[] carrot = Enumerable.Range(0, 64).Where(i => board.Letters[i % 8, i / 8] == null).Select(i => new[] { i % 8, i / 8 }).FirstOrDefault();
-					List<int[]> word = board.Words(map).OrderByDescending(p => carrot == null ? 0 : p.Count(c => c[0] == carrot[0] && c[1] > carrot[1])).FirstOrDefault();
+					// A word that takes cells below the carrot lets it fall; with none, new letters.
+					List<int[]> word = board.Words(map).FirstOrDefault(p => carrot == null || p.Any(c => c[0] == carrot[0] && c[1] > carrot[1]));
 					if (word == null) { phone.Do("click Layout1_StartButton"); phone.Do("frames 60"); }
 					else Play(phone, word);
 				}
