@@ -133,8 +133,6 @@ namespace Android.OS
 
 		public override void Post(System.Threading.SendOrPostCallback d, object state) { queue.Add(() => d(state)); }
 
-		public override void Send(System.Threading.SendOrPostCallback d, object state) { d(state); }
-
 		/// <summary>Runs what was posted until the time is up, starting the activities it starts.</summary>
 		public void Loop(TimeSpan time)
 		{
@@ -170,7 +168,7 @@ namespace Android.Content.Res
 
 		public AssetManager(string appDir) { root = System.IO.Path.Combine(appDir, "Assets"); }
 
-		public string PathOf(string fileName) { return System.IO.Path.Combine(root, fileName); }
+		internal string PathOf(string fileName) { return System.IO.Path.Combine(root, fileName); }
 
 		public System.IO.Stream Open(string fileName) { return System.IO.File.OpenRead(PathOf(fileName)); }
 	}

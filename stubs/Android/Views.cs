@@ -90,9 +90,8 @@ namespace Android.Widget
 	public class TextView : View
 	{
 		public string Text { get; set; }
-		public Android.Graphics.Typeface Typeface { get; private set; }
 
-		public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { Typeface = tf; }
+		public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { }
 	}
 
 	public class Button : TextView { }

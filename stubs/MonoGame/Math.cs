@@ -22,7 +22,7 @@ namespace Microsoft.Xna.Framework
 
 		public static float Distance(Vector2 a, Vector2 b) { return (float)Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y)); }
 
-		public static Vector2 Transform(Vector2 p, Matrix m) { return new Vector2(p.X * m.M11 + m.M41, p.Y * m.M22 + m.M42); }
+		public static Vector2 Transform(Vector2 p, Matrix m) { return new Vector2(p.X * m.M11, p.Y * m.M22); }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.X + b.X, a.Y + b.Y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.X - b.X, a.Y - b.Y); }
@@ -42,14 +42,14 @@ namespace Microsoft.Xna.Framework
 		public static Vector3 Zero { get { return new Vector3(0, 0, 0); } }
 	}
 
-	/// <summary>Scale and translation only, the transforms the game uses.</summary>
+	/// <summary>A scale only, the transform the game uses.</summary>
 	public struct Matrix
 	{
-		public float M11, M22, M33, M44, M41, M42;
+		public float M11, M22, M33;
 
 		public static Matrix Identity { get { return CreateScale(new Vector3(1, 1, 1)); } }
 
-		public static Matrix CreateScale(Vector3 scale) { return new Matrix { M11 = scale.X, M22 = scale.Y, M33 = scale.Z, M44 = 1 }; }
+		public static Matrix CreateScale(Vector3 scale) { return new Matrix { M11 = scale.X, M22 = scale.Y, M33 = scale.Z }; }
 	}
 
 	public struct Point
