@@ -66,14 +66,14 @@ namespace Android.App
 			}
 		}
 
-		/// <summary>Clears the stack and starts the app's launcher activity, as tapping its icon does.</summary>
+		/// <summary>Clears the stack and starts the app's launcher activity, as tapping its icon does;
+		/// it is created with the other started activities.</summary>
 		public static void Launch(System.Reflection.Assembly app)
 		{
 			Stack.Clear();
 			started.Clear();
 			Type main = app.GetTypes().First(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.MainLauncher));
 			started.Enqueue(new Intent(null, main));
-			CreateStarted();
 		}
 	}
 }

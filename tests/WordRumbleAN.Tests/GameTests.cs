@@ -8,15 +8,7 @@ namespace WordRumbleAN.Tests
 {
 	public class GameTests
 	{
-		static Phone Unlocked()
-		{
-			var phone = new Phone().Launch();
-			var lf = new LevelFile();
-			foreach (var l in lf.levels) l.Locked = false;
-			lf.Save();
-			phone.Launch();
-			return phone;
-		}
+		static Phone Unlocked() { return new Phone().Launch().UnlockAll().Launch(); }
 
 		static int Number(Phone phone, string id) { return int.Parse(phone.Text(id)); }
 

@@ -96,11 +96,8 @@ namespace WordRumbleAN.Tests
 		[Fact]
 		public void LevelIntroShowsTheLevelsGoalAndNoteAndPlayStartsTheGame()
 		{
-			using (Phone phone = new Phone().Launch())
+			using (Phone phone = new Phone().Launch().UnlockAll())
 			{
-				var lf = new LevelFile();
-				foreach (var l in lf.levels) l.Locked = false;
-				lf.Save();
 				string[][] expected =
 				{
 					new[] { "Game Type: Move Limit", "Get a score of 5 or higher before using all of your moves!", "Note: Spell words by dragging across letters." },

@@ -44,6 +44,15 @@ namespace WordRumbleAN.Tests
 			return this;
 		}
 
+		/// <summary>Unlocks every stored level, as winning them all would.</summary>
+		public Phone UnlockAll()
+		{
+			var lf = new Objects.LevelFile();
+			foreach (var l in lf.levels) l.Locked = false;
+			lf.Save();
+			return this;
+		}
+
 		public string Do(string command)
 		{
 			screen = null;

@@ -25,7 +25,6 @@ public class Device
 
 	public Device(Assembly app)
 	{
-		System.Threading.SynchronizationContext.SetSynchronizationContext(Looper.Main);
 		Activity.Launch(app);
 		Looper.Main.Loop(TimeSpan.Zero);
 	}
