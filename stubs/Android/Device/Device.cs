@@ -48,7 +48,9 @@ public class Device
 				break;
 			case "item":
 				var grid = FindView(activity, words[1]) as AdapterView;
-				if (grid != null) grid.PerformItemClick(int.Parse(words[2]));
+				int position = int.Parse(words[2]);
+				if (grid != null && position >= 0 && position < grid.Adapter.Count) grid.PerformItemClick(position);
+				else if (grid != null) output.WriteLine("no item " + position);
 				break;
 			case "press":
 			case "move":
@@ -78,7 +80,9 @@ public class Device
 
 	static View FindView(Activity activity, string id)
 	{
-		View view = activity == null ? null : activity.FindViewById(AppResources.For(activity.GetType()).Id("id", id));
+		View view = null;
+		try { view = activity == null ? null : activity.FindViewById(AppResources.For(activity.GetType()).Id("id", id)); }
+		catch (System.Collections.Generic.KeyNotFoundException) { }
 		if (view == null) output.WriteLine("no view " + id);
 		return view;
 	}
