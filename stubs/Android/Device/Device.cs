@@ -48,9 +48,10 @@ public class Device
 				break;
 			case "item":
 				var grid = FindView(activity, words[1]) as AdapterView;
+				if (grid == null) break;
 				int position = int.Parse(words[2]);
-				if (grid != null && position >= 0 && position < grid.Adapter.Count) grid.PerformItemClick(position);
-				else if (grid != null) output.WriteLine("no item " + position);
+				if (position >= 0 && position < grid.Adapter.Count) grid.PerformItemClick(position);
+				else output.WriteLine("no item " + position);
 				break;
 			case "press":
 			case "move":
