@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Threading.Tasks;
 using WordRumble.Classes;
 using WordRumble.Objects;
 using WordRumbleAN.FFWS;
@@ -33,6 +34,18 @@ namespace WordRumbleAN.Tests
 			Words.LoadWords(new List<Word> { new Word { word = "cat" }, new Word { word = "dog" } });
 			Assert.True(Words.CheckWord("dog"));
 			Assert.False(Words.CheckWord("cow"));
+		}
+
+		[Fact]
+		public async Task RandomPicksEndOnAOneWordListAndAnEmptyListDealsA()
+		{
+			Words.LoadWords(new List<Word> { new Word { word = "cat" } });
+			Task<string> picks = Task.Run(() => Words.GetRandomWord(false) + Words.GetRandomWord(false));
+			Assert.Same(picks, await Task.WhenAny(picks, Task.Delay(5000)));
+			Assert.Equal("catcat", await picks);
+			Words.LoadWords(new List<Word>());
+			// The letters a game left queued come first, then "a".
+			Assert.Equal("a", Enumerable.Range(0, 10000).Select(i => Words.getRandomLetter()).Last());
 		}
 
 		[Fact]

@@ -57,6 +57,10 @@ namespace WordRumble.Classes
         /// Index of the last word picked, so the same entry is not returned twice in a row.
         /// </summary>
         private static int lastindex = 0;
+        /// <summary>
+        /// One generator for every pick, so picks made within the clock's resolution still differ.
+        /// </summary>
+        private static Random rnd = new Random(GetRandomSeed());
         public static void LoadWords(List<Word> words)
         {
             all_words = words;
@@ -77,7 +81,6 @@ namespace WordRumble.Classes
         public static string Scramble(string oldWord)
         {
 
-            Random rnd = new Random(GetRandomSeed());
             string stirredWord = "";
             string newWord = oldWord;
         retry:
@@ -98,15 +101,16 @@ namespace WordRumble.Classes
         }
         public static string GetRandomWord(bool scrambled)
         {
-            // An empty list gives "".
-            if (all_words.Count == 0) return "";
-            Random rnd = new Random(GetRandomSeed());
+            // An empty list, or one whose every entry is used, gives "".
+            int unused = all_words.Count(p => !p.used);
+            if (unused == 0) return "";
             string word = "";
             while (word == "")
             {
                 int pos = rnd.Next(0, all_words.Count);
                 Word wp4 = all_words[pos];
-                if (wp4.used == false & pos != lastindex)
+                // The last word picked is taken again only when it is the only unused entry.
+                if (wp4.used == false & (pos != lastindex || unused == 1))
                 {
                     word = all_words[pos].word;
                     lastindex = pos;
@@ -130,7 +134,7 @@ namespace WordRumble.Classes
 
         /// <summary>
         /// When the queue is empty, it refills with a scrambled random word and then deals that
-        /// word's first letter.
+        /// word's first letter; with no word to pick it deals "a".
         /// </summary>
         public static string getRandomLetter()
         {
@@ -143,7 +147,7 @@ namespace WordRumble.Classes
             else
             {
                 CurrentScrambledWord = GetRandomWord(true);
-                letter = getRandomLetter();
+                if (CurrentScrambledWord.Length >= 1) letter = getRandomLetter();
             }
             return letter;
         }
