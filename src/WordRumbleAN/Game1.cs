@@ -154,7 +154,9 @@ namespace WordRumbleAN
 			TouchPanel.EnabledGestures = GestureType.Tap | GestureType.FreeDrag | GestureType.DragComplete;
 			
 			timerGame.Interval = 1000;
-			timerGame.Elapsed += new ElapsedEventHandler(timerGame_Elapsed);
+			// The timer fires on a pool thread; its handler changes a view and the game's state,
+			// so it runs on the UI thread with the game loop.
+			timerGame.Elapsed += (sender, e) => Activity.RunOnUiThread(() => timerGame_Elapsed(sender, e));
 			
 		}
 		

@@ -89,7 +89,19 @@ namespace Android.Widget
 
 	public class TextView : View
 	{
-		public string Text { get; set; }
+		readonly System.Threading.Thread uiThread = System.Threading.Thread.CurrentThread;
+		string text;
+
+		/// <summary>As on Android, only the thread that made the view may change it.</summary>
+		public string Text
+		{
+			get { return text; }
+			set
+			{
+				if (System.Threading.Thread.CurrentThread != uiThread) throw new InvalidOperationException("Only the original thread that created a view hierarchy can touch its views.");
+				text = value;
+			}
+		}
 
 		public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { }
 	}
