@@ -32,6 +32,8 @@ namespace WordRumbleAN
             RequestWindowFeature(WindowFeatures.NoTitle);
             SetContentView(Resource.Layout.Mainpage);
             WordRumble.Classes.Words.LoadWords(LoadFiles());
+            btnSound = FindViewById<Button>(Resource.Id.btnsound);
+            btnSound.Click += new EventHandler(btnSound_Click);
             try
             {
                 ws.GetLevelsCompleted += new GetLevelsCompletedEventHandler(ws_GetLevelsCompleted);
@@ -59,10 +61,9 @@ namespace WordRumbleAN
                 
                 lastlevel = lf.levels.Count;
                 
-                btnSound = FindViewById<Button>(Resource.Id.btnsound);
-                btnSound.Click += new EventHandler(btnSound_Click);
-                // Any exception in this block, including from reading "Sound", falls to the catch.
-                // The catch rebuilds the level store and resets every setting.
+                // A "Sound" setting that was never saved falls to the catch, which rebuilds the
+                // level store and resets every setting as on a first run. Other failures are not
+                // taken for a first run.
                 Sound = (bool)userSettings["Sound"];
                 if (Sound)
                 {
@@ -73,7 +74,7 @@ namespace WordRumbleAN
                     btnSound.Text = "Sound: Off";
                 }
             }
-            catch
+            catch (KeyNotFoundException)
             {
                 CreateSettings();
             }
