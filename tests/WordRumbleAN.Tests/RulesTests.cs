@@ -45,7 +45,9 @@ namespace WordRumbleAN.Tests
 			Assert.Equal("catcat", await picks);
 			Words.LoadWords(new List<Word>());
 			// The letters a game left queued come first, then "a".
-			Assert.Equal("a", Enumerable.Range(0, 10000).Select(i => Words.getRandomLetter()).Last());
+			string letter = null;
+			for (int i = 0; i < 10000; i++) letter = Words.getRandomLetter();
+			Assert.Equal("a", letter);
 		}
 
 		[Fact]
