@@ -258,7 +258,7 @@ namespace WordRumbleAN
 			c.Blue = new Range(1.0f, 1.0f);
 			c.Red = new Range(1.0f, 1.0f);
 			c.Green = new Range(1.0f, 1.0f);
-			initialBurst.ReleaseColour = c;
+			StarBurst.ReleaseColour = c;
 			r = new RotationRange();
 			r.Yaw = new Range(0f, 0f);
 			r.Pitch = new Range(0f, 0f);
@@ -676,6 +676,7 @@ namespace WordRumbleAN
 				if (scoreLists[i].Expired == true)
 				{
 					scoreLists.RemoveAt(i);
+					i--;
 				}
 				
 			}
@@ -760,7 +761,7 @@ namespace WordRumbleAN
 			{
 				for (int x = 0; x < map.tileMap.GetLength(1); x++)
 				{
-					if (map.tileMap[x,y] != 1 && map.tileMap[x,y] != 4 && map.tileMap[x,y] != 5)//not an empty spot on map
+					if (map.tileMap[x,y] != 1)//not an empty spot on map
 					{
 						var search = from p in gems where p.Position.X == x && p.Position.Y == y select p;
 						
@@ -1443,7 +1444,7 @@ namespace WordRumbleAN
 							int randomizeplusseconds = rnd.Next(100);
 							if (randomizeplusseconds <= 5)
 							{
-								g.stage = "5";
+								g.stage = "6";
 							}
 						}
 					}
@@ -1548,7 +1549,7 @@ namespace WordRumbleAN
 		{
 
 			int count = 0;
-			var OrderedTiles = from p in gems where p.stage == "5" orderby p.Position.Y select p;
+			var OrderedTiles = from p in gems where p.stage == "6" orderby p.Position.Y select p;
 
 			count = OrderedTiles.Count();
 			
@@ -1666,7 +1667,7 @@ namespace WordRumbleAN
 					{
 						case "3":
 							sound.Playvertho();
-							var gemscheck = from p in gems where p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.Y select p;
+							var gemscheck = from p in gems where p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.Y select p;
 		
 							foreach (Gem s in gemscheck)
 							{
@@ -1684,7 +1685,7 @@ namespace WordRumbleAN
 							break;
 						case "4":
 							sound.Playvertho();
-							var gemscheck1 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
+							var gemscheck1 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
 
 							foreach (Gem s in gemscheck1)
 							{
@@ -1703,14 +1704,14 @@ namespace WordRumbleAN
 							
 							ExplosionBust.Trigger(ref position);
 							sound.PlayBomb();
-							var gemscheck2 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck3 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck4 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck5 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck6 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck7 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck8 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
-							var gemscheck9 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" orderby p.Position.X select p;
+							var gemscheck2 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck3 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck4 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck5 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck6 = from p in gems where p.Position.Y == noDupes[i].Position.Y + 1 && p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck7 = from p in gems where p.Position.Y == noDupes[i].Position.Y - 1 && p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck8 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.Position.X == noDupes[i].Position.X + 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
+							var gemscheck9 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.Position.X == noDupes[i].Position.X - 1 && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
 
 							foreach (Gem s in gemscheck2)
 							{

@@ -229,7 +229,7 @@ namespace WordRumbleAN
                 for (int i = 3; i < 11; i++)
                 {
 
-                    System.IO.StreamReader reader = new System.IO.StreamReader(Assets.Open("Data/" + i + ".txt"));
+                    using (System.IO.StreamReader reader = new System.IO.StreamReader(Assets.Open("Data/" + i + ".txt")))
                     while (!reader.EndOfStream)
                     {
                         string line = reader.ReadLine();
