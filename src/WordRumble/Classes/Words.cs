@@ -71,8 +71,7 @@ namespace WordRumble.Classes
         /// </summary>
         public static int GetPoints(string letter)
         {
-            int value = LetterPoints[Convert.ToInt16(letter[0]) - 97];
-            return value;
+            return LetterPoints[Convert.ToInt16(letter[0]) - 97];
         }
 
         /// <summary>
@@ -86,7 +85,6 @@ namespace WordRumble.Classes
         retry:
             stirredWord = "";
             newWord = oldWord;
-            int length = newWord.Length;
 
             while (newWord.Length > 0)
             {
@@ -108,9 +106,9 @@ namespace WordRumble.Classes
             while (word == "")
             {
                 int pos = rnd.Next(0, all_words.Count);
-                Word wp4 = all_words[pos];
+                Word entry = all_words[pos];
                 // The last word picked is taken again only when it is the only unused entry.
-                if (wp4.used == false & (pos != lastindex || unused == 1))
+                if (entry.used == false & (pos != lastindex || unused == 1))
                 {
                     word = all_words[pos].word;
                     lastindex = pos;
@@ -159,11 +157,10 @@ namespace WordRumble.Classes
         {
             bool result = false;
 
-            var pilha = (from p in all_words
+            var match = (from p in all_words
                          where p.word == word
                          select p).FirstOrDefault();
-            string op = pilha.word;
-            if (op != null) result = true;
+            if (match.word != null) result = true;
             return result;
         }
         /// <summary>
