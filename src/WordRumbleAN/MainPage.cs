@@ -212,15 +212,14 @@ namespace WordRumbleAN
             try
             {
                 // Blocking call. Any failure yields an empty list.
-                Level[] arrayobj =ws.GetLevels("0","true");
-                llevels=arrayobj.ToList();
+                llevels=ws.GetLevels("0","true").ToList();
             }
             catch { }
             return llevels;
         }
         private List<WordRumble.Classes.Word> LoadFiles()
         {
-            List<WordRumble.Classes.Word> weirdOnes = new List<WordRumble.Classes.Word>();
+            List<WordRumble.Classes.Word> words = new List<WordRumble.Classes.Word>();
             try
             {
                 // Reads Data/3.txt through Data/10.txt. Each non-empty line is split on single
@@ -239,7 +238,7 @@ namespace WordRumbleAN
 
                             for (int x = 0; x < lineitems.Length; x++)
                             {
-                                weirdOnes.Add(new WordRumble.Classes.Word { word = lineitems[x].ToLower(), used = false });
+                                words.Add(new WordRumble.Classes.Word { word = lineitems[x].ToLower(), used = false });
                             }
 
                         }
@@ -249,7 +248,7 @@ namespace WordRumbleAN
             catch (Exception)
             {
             }
-            return weirdOnes;
+            return words;
         }
     }
 }
