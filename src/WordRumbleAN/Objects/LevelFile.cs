@@ -32,9 +32,9 @@ namespace WordRumbleAN.Objects
             {
                 using (StreamReader reader = new StreamReader(stream))
                 {
-                    XmlSerializer search = new XmlSerializer(levels.GetType());
+                    XmlSerializer serializer = new XmlSerializer(levels.GetType());
 
-                    levels = search.Deserialize(reader) as List<Level>;
+                    levels = serializer.Deserialize(reader) as List<Level>;
                 }
             }
         }
@@ -44,8 +44,8 @@ namespace WordRumbleAN.Objects
             // CreateFile overwrites the old file, so every save writes the whole list again.
             using (IsolatedStorageFileStream stream = container.CreateFile(LocalSettings))
             {
-                XmlSerializer search = new XmlSerializer(levels.GetType());
-                search.Serialize(stream, levels);
+                XmlSerializer serializer = new XmlSerializer(levels.GetType());
+                serializer.Serialize(stream, levels);
             }
         }
     }
