@@ -62,11 +62,9 @@ namespace WordRumble.Objects
         {
             tiles = _tiles;
             LevelFile lf = new LevelFile();
-            List<Level> Mylist = new List<Level>();
-            Mylist = lf.levels;
             // FirstOrDefault returns null if no level has this ID, so the next line needs the ID
             // to exist in the stored data.
-            var item = Mylist.FirstOrDefault(p => p.ID == name);
+            var item = lf.levels.FirstOrDefault(p => p.ID == name);
             Stars1 = item.Stars1;
             Stars2 = item.Stars2;
             Stars3 = item.Stars3;
@@ -118,11 +116,9 @@ namespace WordRumble.Objects
             // only works because the board is square.
             tileMap = new int[Row, Col];
             int index = 0;
-            string l = tilestring;
-
             // The string must hold at least 64 comma-separated integers, filled row by row. Fewer
             // values throw, and a non-number fails in Convert.ToInt32.
-            string[] mapElement = l.Split(',');
+            string[] mapElement = tilestring.Split(',');
 
             for (int i = 0; i < Row; i++)
             {
