@@ -96,11 +96,11 @@ namespace WordRumble.Objects
                     CurrentPosition.X += direction.X * (float)elapsedGameTime.TotalSeconds * speed;
                     CurrentPosition.Y += direction.Y * (float)elapsedGameTime.TotalSeconds * speed;
 
-                float test = Vector2.Distance(CurrentPosition, Destination);
+                float dist = Vector2.Distance(CurrentPosition, Destination);
 
                 // Within 10 pixels the gem jumps onto the cell, so it never overshoots and keeps
                 // swinging around the target.
-                if (test <= 10)
+                if (dist <= 10)
                 {
                     CurrentPosition = Destination;
                 }
@@ -120,14 +120,13 @@ namespace WordRumble.Objects
             if (CurrentPosition.Y >= 200)
             {
 
-                Vector2 size = new Vector2(CurrentPosition.X, CurrentPosition.Y);
                 Vector2 gemSize = new Vector2(60, 50);
                 Vector2 letterSize = font.MeasureString(Letter.ToUpper());
                 // This centres the capital letter inside a 60×50 box, using the font's measured
                 // size.
                 Vector2 centered = (gemSize - letterSize) / 2;
 
-                Vector2 newOrigin = size + centered;
+                Vector2 newOrigin = CurrentPosition + centered;
 
                 // Stages 3 to 5 draw overlay textures 2 and/or 3 on top of the normal tile. Stages
                 // 2, 8, 9 and 10 each have their own branch below.

@@ -30,10 +30,10 @@ namespace WordRumble.Objects
                 direction.Normalize();
                 Position.X += direction.X * (float)elapsedGameTime.TotalSeconds * speed;
                 Position.Y += direction.Y * (float)elapsedGameTime.TotalSeconds * speed;
-                float test = Vector2.Distance(Position, Destination);
+                float dist = Vector2.Distance(Position, Destination);
                 // Snapping within 10 pixels stops a large frame step from overshooting and making
                 // the sparkle swing back and forth.
-                if (test <= 10)
+                if (dist <= 10)
                     Position = Destination;
             }
             else
