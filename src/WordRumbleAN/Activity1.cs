@@ -73,7 +73,7 @@ namespace WordRumbleAN
 
             SetContentView(Resource.Layout.TitleScreen);
 
-            View v1 = this.FindViewById<View>(Resource.Id.GameWindow);
+            View placeholder = this.FindViewById<View>(Resource.Id.GameWindow);
 
 
             Typeface font = Typeface.CreateFromAsset(this.Assets, "fonts/COPRGTB.TTF");
@@ -136,18 +136,18 @@ namespace WordRumbleAN
             this.FindViewById<TextView>(Resource.Id.Layout1_TimeText).SetTypeface(font, TypefaceStyle.Normal);
 
 
-            Game1 pp = new Game1(gameID);
+            Game1 game = new Game1(gameID);
 
 
             // The game view takes the placeholder's index in the same parent, so it keeps the
             // placeholder's place among its siblings.
-            ViewGroup parent = (ViewGroup)v1.Parent;
+            ViewGroup parent = (ViewGroup)placeholder.Parent;
 
-            int index = parent.IndexOfChild(v1);
-            parent.RemoveView(v1);
-            parent.AddView(pp.Window, index);
+            int index = parent.IndexOfChild(placeholder);
+            parent.RemoveView(placeholder);
+            parent.AddView(game.Window, index);
             // Run is called only after the game view has been added to the layout.
-            pp.Run();
+            game.Run();
 
         }
         protected void onStop()
