@@ -2266,7 +2266,7 @@ namespace WordRumbleAN
 											Android.Content.Intent intent;
 											extras = new Android.OS.Bundle();
 											intent = new Android.Content.Intent(Microsoft.Xna.Framework.Game.Activity, typeof(GameOver));
-											extras.PutString("id", id.ToString());
+											extras.PutString("id", id);
 											extras.PutString("Win", WinGame.ToString());
 											extras.PutString("Score", Score.ToString());
 											intent.PutExtras(extras);
@@ -2296,7 +2296,7 @@ namespace WordRumbleAN
 									Android.Content.Intent intent;
 									extras = new Android.OS.Bundle();
 									intent = new Android.Content.Intent(Microsoft.Xna.Framework.Game.Activity, typeof(GameOver));
-									extras.PutString("id", id.ToString());
+									extras.PutString("id", id);
 									extras.PutString("Win", WinGame.ToString());
 									extras.PutString("Score", Score.ToString());
 									intent.PutExtras(extras);
@@ -2352,27 +2352,27 @@ namespace WordRumbleAN
 									CheckWord();
 								}else
 								{
-									if (map.tileMap[(int)x, (int)y] != 1 && map.tileMap[(int)x, (int)y] != 2)
+									if (map.tileMap[x, y] != 1 && map.tileMap[x, y] != 2)
 									{
 										checkword = checkword + q.Letter;
 										int newpoints = q.points;
 										
-										if (map.tileMap[(int)x, (int)y] == 4)
+										if (map.tileMap[x, y] == 4)
 										{
 											newpoints *= 2;
 										}
-										if (map.tileMap[(int)x, (int)y] == 5)
+										if (map.tileMap[x, y] == 5)
 										{
 											newpoints *= 3;
 
 										}
 										
-										if (map.tileMap[(int)x, (int)y] == 3)
+										if (map.tileMap[x, y] == 3)
 										{
 											multiplier += 1;//multiplier as just 1 point per jump over
 										}
                                             
-                                        if (map.tileMap[(int)x, (int)y] == 6)
+                                        if (map.tileMap[x, y] == 6)
                                         {
                                         	multiplier += 2;
                                         }
@@ -2451,21 +2451,21 @@ namespace WordRumbleAN
 											checkword = q2.Letter;
 											int newpoints = q2.points;
 										
-											if (map.tileMap[(int)x2, (int)y2] == 4)
+											if (map.tileMap[x2, y2] == 4)
 											{
 												newpoints *= 2;
 											}
-											if (map.tileMap[(int)x2, (int)y2] == 5)
+											if (map.tileMap[x2, y2] == 5)
 											{
 												newpoints *= 3;
 											}
 											
-											if (map.tileMap[(int)x2, (int)y2] == 3)
+											if (map.tileMap[x2, y2] == 3)
 											{
 												multiplier += 1;//multiplier as just 1 point per jump over
 											}
                                             
-											if (map.tileMap[(int)x2, (int)y2] == 6)
+											if (map.tileMap[x2, y2] == 6)
 											{
 												multiplier += 2;
 											}
