@@ -1666,7 +1666,7 @@ namespace WordRumbleAN
 					switch (noDupes[i].stage)
 					{
 						case "3":
-							sound.Playvertho();
+							sound.PlaySpecial();
 							var gemscheck = from p in gems where p.Position.X == noDupes[i].Position.X && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.Y select p;
 		
 							foreach (Gem s in gemscheck)
@@ -1684,7 +1684,7 @@ namespace WordRumbleAN
 							
 							break;
 						case "4":
-							sound.Playvertho();
+							sound.PlaySpecial();
 							var gemscheck1 = from p in gems where p.Position.Y == noDupes[i].Position.Y && p.textureindex <6 && (p.stage != "8") && p.Letter != "Carot" && !noDupes.Contains(p) orderby p.Position.X select p;
 
 							foreach (Gem s in gemscheck1)

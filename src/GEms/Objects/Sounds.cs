@@ -10,7 +10,7 @@ namespace GEms.Objects
     /// </summary>
     class Sounds
     {
-        SoundEffect Awesome, Nice, Sweet, Cast, Bust, Down, Frenzy, Bomb, vertho;
+        SoundEffect Awesome, Nice, Sweet, Cast, Bust, Down, Frenzy, Bomb, Special;
         bool soundenabled = true;
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace GEms.Objects
             Down = cm.Load<SoundEffect>(@"Sounds\down");
             Frenzy = cm.Load<SoundEffect>(@"Sounds\frenzy");
             Bomb = cm.Load<SoundEffect>(@"Sounds\bomb");
-            vertho = cm.Load<SoundEffect>(@"Sounds\special");
+            Special = cm.Load<SoundEffect>(@"Sounds\special");
 
             // Reads the stored "Sound" value once, when the object is built, so a later change
             // takes effect only in a new Sounds object. The key must already exist and hold a
@@ -83,10 +83,10 @@ namespace GEms.Objects
             if (soundenabled)
                 Bomb.Play();
         }
-        public void Playvertho()
+        public void PlaySpecial()
         {
             if (soundenabled)
-                vertho.Play();
+                Special.Play();
         }
 
     }
