@@ -110,7 +110,7 @@ namespace WordRumble.Classes
                 // The last word picked is taken again only when it is the only unused entry.
                 if (entry.used == false & (pos != lastindex || unused == 1))
                 {
-                    word = all_words[pos].word;
+                    word = entry.word;
                     lastindex = pos;
                 }
             }

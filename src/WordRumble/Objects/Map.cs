@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using WordRumbleAN.FFWS;
 using WordRumbleAN.Objects;
 
 namespace WordRumble.Objects
